@@ -1,0 +1,15 @@
+using System;
+
+namespace Server
+{
+    /// <summary>
+    /// Deriving from MarshalByRefObject makes remote clients call through a proxy, not a copy.
+    /// </summary>
+    public class SomeSAO : MarshalByRefObject
+    {
+        public string getSAOVersion()
+        {
+            return "Calling Version 1.0.0.1 SAO";
+        }
+    }
+}

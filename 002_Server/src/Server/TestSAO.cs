@@ -1,0 +1,12 @@
+using System;
+
+namespace Server {
+
+    public class TestSAO : MarshalByRefObject {
+
+        public string getPriority() {
+            // Reports the server thread running this remote call, not the client's.
+            return System.Threading.Thread.CurrentThread.Priority.ToString();
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace General
+{
+	/// <summary>
+	/// Abstract base class for Worker objects.
+	/// </summary>
+	public abstract class BaseWorkerObject : MarshalByRefObject
+	{
+		/// <summary>
+		/// Default constructor.
+		/// </summary>
+		protected BaseWorkerObject() 
+		{
+		}
+	}
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace Server {
+
+    [Serializable]
+    public class SomeCAO : ExtendedMBRObject {
+        public void doSomething() {
+        }
+    }
+}
