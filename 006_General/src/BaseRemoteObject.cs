@@ -13,5 +13,8 @@ namespace General
 		protected BaseRemoteObject() 
 		{
 		}
+
+		public abstract int getValue();
+		public abstract void setValue(int newval);
 	}
 }

@@ -13,5 +13,7 @@ namespace General
 		protected BaseWorkerObject() 
 		{
 		}
+
+		public abstract void doSomething(BaseRemoteObject usethis);
 	}
 }
