@@ -6,7 +6,7 @@ namespace Server
     /// Serializable on a MarshalByRefObject; remoting still passes it by reference as a proxy.
     /// </summary>
     [Serializable()]
-    public class SomeSAO : MarshalByRefObject
+    public partial class SomeSAO : MarshalByRefObject
     {
         public global::VersionedSerializableObjects.Customer getCustomer()
         {

@@ -12,18 +12,22 @@ namespace Server
 	/// </summary>
 	[Serializable]
 	[SoapTypeAttribute(XmlNamespace="http://schemas.microsoft.com/clr/nsassem/Server/Server%2C%20Version%3D1.0.701.21741%2C%20Culture%3Dneutral%2C%20PublicKeyToken%3Dnull", XmlTypeNamespace="http://schemas.microsoft.com/clr/nsassem/Server/Server%2C%20Version%3D1.0.701.21741%2C%20Culture%3Dneutral%2C%20PublicKeyToken%3Dnull")]
-	public class MyRemoteObject: MarshalByRefObject
+	public class MyRemoteObject: General.BaseRemoteObject
 	{	
+		private int value;
+
 		/// <summary>
 		/// The SoapAction must match the host's identifier for this method.
 		/// </summary>
 		[SoapMethodAttribute(SoapAction="http://schemas.microsoft.com/clr/nsassem/Server.MyRemoteObject/Server#setValue")]
-		public void setValue(int newval)
-		{}
-		[SoapMethodAttribute(SoapAction="http://schemas.microsoft.com/clr/nsassem/Server.MyRemoteObject/Server#getValue")]
-		public int getValue()
+		public override void setValue(int newval)
 		{
-			return 0;
+			value = newval;
+		}
+		[SoapMethodAttribute(SoapAction="http://schemas.microsoft.com/clr/nsassem/Server.MyRemoteObject/Server#getValue")]
+		public override int getValue()
+		{
+			return value;
 		}
 		public MyRemoteObject()
 		{}

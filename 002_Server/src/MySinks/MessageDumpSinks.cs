@@ -112,9 +112,8 @@ namespace MySinks
 					en = requestMsg.Properties.GetEnumerator();
 					while (en.MoveNext())
 					{
-						// Every property key and value must be non-null, as ToString is called on
-						// both.
-						Console.WriteLine(String.Format("{0}: {1}", en.Key.ToString(), en.Value.ToString()));
+						// A null value, such as a void method's __Return, prints as empty.
+						Console.WriteLine(String.Format("{0}: {1}", en.Key, en.Value));
 					}
 				}
 				else
@@ -134,7 +133,7 @@ namespace MySinks
 					en = responseMsg.Properties.GetEnumerator();
 					while (en.MoveNext())
 					{
-						Console.WriteLine(String.Format("{0}: {1}", en.Key.ToString(), en.Value.ToString()));
+						Console.WriteLine(String.Format("{0}: {1}", en.Key, en.Value));
 					}
 					// The closing frame line is printed only when a response message exists; the
 					// null branch prints just the notice.

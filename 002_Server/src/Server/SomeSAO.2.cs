@@ -5,7 +5,7 @@ namespace Server
     /// <summary>
     /// Deriving from MarshalByRefObject makes remote clients call through a proxy, not a copy.
     /// </summary>
-    public class SomeSAO : MarshalByRefObject
+    public partial class SomeSAO : MarshalByRefObject
     {
         public string getSAOVersion()
         {

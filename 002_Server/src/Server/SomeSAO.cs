@@ -5,7 +5,7 @@ using System.Runtime.Remoting.Lifetime;
 
 namespace Server
 {
-    public class SomeSAO : MarshalByRefObject
+    public partial class SomeSAO : MarshalByRefObject
     {
 	    /// <summary>
 	    /// Blocks the server thread handling this call; the remote caller waits 5000 ms.

@@ -7,7 +7,7 @@ namespace Server
     /// <summary>
     /// Passed by reference, so calls run on the server.
     /// </summary>
-    public class TestSAO : MarshalByRefObject
+    public partial class TestSAO : MarshalByRefObject
     {
         public string getPrincipalName()
         {

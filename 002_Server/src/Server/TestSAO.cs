@@ -2,7 +2,7 @@ using System;
 
 namespace Server {
 
-    public class TestSAO : MarshalByRefObject {
+    public partial class TestSAO : MarshalByRefObject {
 
         public string getPriority() {
             // Reports the server thread running this remote call, not the client's.
