@@ -28,9 +28,9 @@ namespace Tests
 				listener.WaitFor("Waiting for messages");
 				IBroadcaster broadcaster = ServerFixture.Get<IBroadcaster>("Broadcaster.soap");
 				broadcaster.BroadcastMessage("first message");
-				broadcaster.BroadcastMessage("second message");
+				broadcaster.BroadcastMessage("second message: Grüße");
 				listener.WaitFor("Received: first message");
-				listener.WaitFor("Received: second message");
+				listener.WaitFor("Received: second message: Grüße");
 				server.WaitFor("Will broadcast message: first message");
 				server.WaitFor("Will broadcast message: second message");
 			}

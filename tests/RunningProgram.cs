@@ -18,7 +18,10 @@ namespace Tests
 		{
 			process.StartInfo = new ProcessStartInfo(file, arguments) {
 				UseShellExecute = false, RedirectStandardInput = true,
-				RedirectStandardOutput = true, RedirectStandardError = true };
+				RedirectStandardOutput = true, RedirectStandardError = true,
+				StandardOutputEncoding = Encoding.UTF8, StandardErrorEncoding = Encoding.UTF8 };
+			// Mono prints non-ASCII text as "?" unless the locale names UTF-8.
+			process.StartInfo.Environment["LANG"] = "C.UTF-8";
 			process.OutputDataReceived += Collect;
 			process.ErrorDataReceived += Collect;
 			process.Start();

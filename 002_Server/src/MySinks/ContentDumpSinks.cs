@@ -106,7 +106,7 @@ namespace MySinks
 			if (_next != null)
 			{
 				// Reading consumes the request stream, so the helper swaps in a fresh MemoryStream
-				// holding the text; the next sink must get that replacement, which is why the read
+				// holding the same bytes; the next sink must get that replacement, which is why the read
 				// happens before the call and the argument is passed by ref.
 				String s = this.getStringFromStream(ref requestStream);
 				Console.WriteLine("==================== Request ====================");
@@ -152,14 +152,14 @@ namespace MySinks
 
 		/// <summary>
 		/// Reads the stream to its end line by line, returns the text, and points the reference at
-		/// a new stream holding that text. Line breaks are normalised to "\n" and the text is
-		/// re-encoded as ASCII, so CRLF pairs, a missing final newline and non-ASCII characters do
-		/// not survive the round trip. Example: "a\r\nb" becomes "a\nb\n", four bytes instead of
-		/// four with a different ending.
+		/// a new stream holding the same bytes, so the next reader gets the payload unchanged.
 		/// </summary>
 		private string getStringFromStream(ref Stream inStream)
 		{
-			TextReader r = new StreamReader(inStream);
+			MemoryStream copy = new MemoryStream();
+			inStream.CopyTo(copy);
+			copy.Position = 0;
+			TextReader r = new StreamReader(copy);
 			StringBuilder sb = new StringBuilder();
 			String s = r.ReadLine();
 			while (s != null)
@@ -168,8 +168,8 @@ namespace MySinks
 				s = r.ReadLine();
 			}
 			string res = sb.ToString();
-			Byte[] resConv = Encoding.ASCII.GetBytes(res);
-			inStream = new MemoryStream(resConv);
+			copy.Position = 0;
+			inStream = copy;
 			return res;
 		}
 
