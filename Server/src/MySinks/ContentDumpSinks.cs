@@ -42,14 +42,14 @@ namespace MySinks
 		public IServerChannelSink CreateSink(IChannelReceiver channel)
 		{
 			Console.WriteLine("ContentDumpSinkProvider::CreateSink()");
-			IServerChannelSink my_i = null;
+			IServerChannelSink nextSink = null;
 			if (next != null)
 			{
 				Console.WriteLine("  REGISTERING ADDITIONAL SINK");
-				my_i = next.CreateSink(channel);
+				nextSink = next.CreateSink(channel);
 			}
 			else Console.WriteLine("  NO ADDITIONAL SINK");
-			return new ContentDumpSink(my_i);
+			return new ContentDumpSink(nextSink);
 		}
 
 		public IServerChannelSinkProvider Next

@@ -40,14 +40,14 @@ namespace MySinks
 		public IServerChannelSink CreateSink(IChannelReceiver channel)
 		{
 			Console.WriteLine("HeaderDumpSinkProvider::CreateSink()");
-			IServerChannelSink my_i = null;
+			IServerChannelSink nextSink = null;
 			if (next != null)
 			{
 				Console.WriteLine("  REGISTERING ADDITIONAL SINK");
-				my_i = next.CreateSink(channel);
+				nextSink = next.CreateSink(channel);
 			}
 			else Console.WriteLine("  NO ADDITIONAL SINK");
-			return new HeaderDumpSink(my_i);
+			return new HeaderDumpSink(nextSink);
 		}
 
 		public IServerChannelSinkProvider Next
